@@ -1,0 +1,23 @@
+using Welririx.Core;
+using Welririx.Core.Commandhandling;
+using Welririx.Core.ContextManagement;
+using Welririx.Core.Logging;
+using Welririx.ExtensibilityFramework;
+using Welririx.UI.Web;
+using Welririx.UI.Web.Controls;
+
+namespace Welririx.Property
+{
+	/// <summary>
+	/// AddrAUStreetViewerApplet.
+	/// </summary>	
+	public class AddrAUStreetViewerApplet
+	{
+        /// <summary>
+        /// This applet has no state and no behaviour of its own; the constructor does nothing.
+        /// </summary>
+        public AddrAUStreetViewerApplet()
+        {
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.ComponentModel;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+
+using Welririx.Core;
+using Welririx.Core.BusinessDomain;
+using Welririx.Core.Globalization;
+using Welririx.Core.ServerControls;
+using Welririx.Database;
+using Welririx.UI.Web;
+using Welririx.UI.Web.Controls;
+
+namespace Welririx.Property
+{
+	///
+	/// <summary>
+	///	AddressBulkUpdate.
+    ///</summary> 
+	public class AddressBulkUpdate : Welririx.UI.Web.Controls.Page {
+		
+		/// <summary>
+		/// This page has no logic; AddressBulkUpdateApplet loads a culture-specific user control
+		/// into it.
+		/// </summary>
+		private void Page_Load(object sender, System.EventArgs e) {
+        }
+
+		override protected void OnInit(EventArgs e) {
+			InitializeComponent();
+			base.OnInit(e);
+		}
+
+		/// <summary>
+		///		Required method for Designer support - do not modify
+		///		the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+	}
+}
