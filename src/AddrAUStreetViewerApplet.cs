@@ -1,8 +1,4 @@
 using Welririx.Core;
-using Welririx.Core.Commandhandling;
-using Welririx.Core.ContextManagement;
-using Welririx.Core.Logging;
-using Welririx.ExtensibilityFramework;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 

@@ -3,8 +3,6 @@ using System.Web;
 using System.Web.UI;
 using Welririx.Property;
 using Welririx.Core;
-using Welririx.Core.Database;
-using Welririx.Core.Security;
 using Welririx.Core.ServerApplication;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;

@@ -7,7 +7,6 @@ using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 using Welririx.Core;
 using Welririx.Core.Business;
-using Welririx.Core.Database;
 using Welririx.UI.Web.Events;
 using Welririx.Utility;
 

@@ -1,15 +1,11 @@
 using Welririx.Core;
 using Welririx.Property;
 using Welririx.Core.Business;
-using Welririx.Core.Attributes;
-using Welririx.Core.Classification;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 using Welririx.UI.Web.Events;
 using Welririx.Core.Data;
 using Welririx.Utility;
-using Welririx.Proposal;
-using Welririx.LicenseAttribute;
 
 namespace Welririx.Property
 {

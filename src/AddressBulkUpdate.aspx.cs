@@ -6,9 +6,6 @@ using System.Web.UI.WebControls;
 
 using Welririx.Core;
 using Welririx.Core.BusinessDomain;
-using Welririx.Core.Globalization;
-using Welririx.Core.ServerControls;
-using Welririx.Database;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using Welririx.Core;
 using Welririx.Core.Business;
 using Welririx.Core.BusinessDomain;
-using Welririx.Core.Logging;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 
@@ -237,7 +236,7 @@ namespace Welririx.Property
         private string GetUCCUrl()
         {
             // The culture comes from the system configuration, not from the user's browser.
-            string currentCulture = ServerApplication.SysConfig.Culture.Name;
+            string currentCulture = Welririx.Core.ServerApplication.SysConfig.Culture.Name;
             string ucc = string.Empty;
 
             switch (currentCulture)

@@ -1,6 +1,5 @@
 using Welririx.Core;
 using Welririx.Core.BusinessDomain;
-using Welririx.Core.Logging;
 using Welririx.UI.Web.Controls;
 
 namespace Welririx.Property

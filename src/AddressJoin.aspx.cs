@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 
 using Welririx.Core;
 using Welririx.Core.BusinessDomain;
-using Welririx.Core.ServerControls;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 

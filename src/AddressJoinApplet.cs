@@ -4,13 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Welririx.Core;
 using Welririx.Core.BusinessDomain;
-using Welririx.Core.BusinessObjectManager;
-using Welririx.Core.Commandhandling;
-using Welririx.Core.ContextManagement;
-using Welririx.Core.ExceptionHandling;
-using Welririx.Core.Logging;
-using Welririx.Core.MultiLanguage;
-using Welririx.ExtensibilityFramework;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 

@@ -192,8 +192,33 @@ namespace Welririx.Property
             #endregion
         }
 
+        /// <summary>
+        /// Two parcels are equal when their ParcelIDs are. Sorting is by ParcelID.
+        /// </summary>
         private class ParcelLinkComparer : ILinkComparer
         {
+            #region IEqualityComparer<IComponent> Members
+
+            public bool Equals(IComponent a, IComponent b)
+            {
+                return Compare(a, b) == 0;
+            }
+
+            public int GetHashCode(IComponent obj)
+            {
+                return (obj.GetProperty<string>("ParcelID") ?? "").GetHashCode();
+            }
+
+            #endregion
+            #region IComparer<IComponent> Members
+
+            public int Compare(IComponent a, IComponent b)
+            {
+                // A null parcel sorts first.
+                return String.Compare(a == null ? null : a.GetProperty<string>("ParcelID"),
+                                      b == null ? null : b.GetProperty<string>("ParcelID"), StringComparison.Ordinal);
+            }
+            #endregion
         }
     }
 }

@@ -5,7 +5,6 @@ using Welririx.Search;
 using Welririx.UI.Web;
 using Welririx.UI.Web.Controls;
 using Welririx.UI.Web.Events;
-using Welririx.UI.Web.Modules;
 using System.Web.UI.WebControls;
 
 namespace Welririx.Property

@@ -7,7 +7,6 @@ namespace Welririx.Property
    using Welririx.UI.Web.Events;
    using Welririx.Core;
    using Welririx.Core.Business;
-   using Welririx.Core.QueryLanguage;
    using Welririx.Search;
    using System.Web.UI;
    

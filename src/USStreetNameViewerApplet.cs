@@ -3,8 +3,6 @@ namespace Welririx.Property
    using Welririx.UI.Web;
    using Welririx.Core;
    using Welririx.Core.Business;
-   using Welririx.Core.DomainModels;
-   using Welririx.Search.RelateSearch;
    using Welririx.UI.Web.Controls;
    using Welririx.UI.Web.Events;
    

@@ -1,0 +1,20 @@
+<%@ Control Language="C#" %>
+<%@ Register TagPrefix="wx" Namespace="Welririx.UI.Web.Controls" Assembly="Welririx.Framework" %>
+Number <wx:EditBox ID="SearchEdit_ebStNum" runat="server" Bind="Address.StreetNumber" /><br/>
+Number High <wx:EditBox ID="SearchEdit_ebStNumHigh" runat="server" Bind="Address.StreetNumberHigh" /><br/>
+Street Name <wx:EditBox ID="SearchEdit_ebStName" runat="server" Bind="Address.StreetName" /><br/>
+Town <wx:EditBox ID="SearchEdit_ebTown" runat="server" Bind="Address.City" /><br/>
+County <wx:EditBox ID="SearchEdit_ebCounty" runat="server" Bind="Address.State" /><br/>
+Post Code <wx:EditBox ID="SearchEdit_ebPostCode" runat="server" Bind="Address.Zip" /><br/>
+Expires on <wx:EditBox ID="SearchEdit_expireDate" runat="server" /><br/>
+Show Expired <wx:CheckBox ID="cbShowExpired" runat="server" /><br/>
+Managed by <wx:EditBox ID="SearchEdit_management" runat="server" /><br/>
+<wx:Grid ID="gdSearch" runat="server">
+  <wx:GridColumn ID="gcKey" runat="server" DisplayName="Key" Bind="AddressKey" />
+  <wx:GridColumn ID="gcStNum" runat="server" DisplayName="Number" Bind="StreetNumber" />
+  <wx:GridColumn ID="gcStName" runat="server" DisplayName="Street Name" Bind="StreetName" />
+  <wx:GridColumn ID="gcCity" runat="server" DisplayName="City" Bind="City" />
+  <wx:GridColumn ID="gcState" runat="server" DisplayName="State" Bind="State" />
+  <wx:GridColumn ID="gcZip" runat="server" DisplayName="Zip" Bind="Zip" />
+  <wx:GridColumn ID="gcExpDate" runat="server" DisplayName="Expire Date" Bind="ExpireDate" />
+</wx:Grid>
