@@ -162,7 +162,7 @@ namespace Welririx.Property.Example
         output.Append("view ").Append(applet.ViewUrl).Append(applet.WindowTitle == null ? "" : " \"" + applet.WindowTitle + "\"").Append('\n');
       foreach (Command command in applet.Commands)
         output.Append("command ").Append(command).Append('\n');
-      foreach (var value in applet.ControlValues.Where(v => !(v.Value is GridState)))
+      foreach (var value in applet.ControlValues.Where(v => v.Value != null && !(v.Value is GridState)))
         output.Append("value ").Append(value.Key).Append(" = ").Append(value.Value)
               .Append(applet.DisabledControls.Contains(value.Key) ? " (disabled)" : "").Append('\n');
       foreach (var grid in applet.ControlValues.Where(v => v.Value is GridState))

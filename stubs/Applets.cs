@@ -235,7 +235,7 @@ namespace Welririx.UI.Web.Controls
       links = (ComponentCollection)NewComponent(LinkComponentTypeCollection);
       foreach (object key in leftKeys)
         AddItem(left, LeftSide, key);
-      foreach (object key in (IEnumerable)rightKeys ?? new object[0])
+      foreach (object key in ((IEnumerable)rightKeys ?? new object[0]).Cast<object>().Concat(ExistingLinks.Select(l => KeyOf(l, RightSide))))
         AddItem(right, RightSide, key);
       Result result = OpenModalWindow(ViewPage, 800, 600, Title);
       result += SetControlValue("lblCreateLink", HeaderTitle);
