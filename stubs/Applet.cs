@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
+using System.Runtime.ExceptionServices;
 using System.Web;
 using System.Web.Compilation;
 using System.Web.Hosting;
@@ -229,7 +230,20 @@ namespace Welririx.UI.Web
       if (!result.IsSuccess)
         return result;
       MethodInfo initView = GetType().GetMethods().FirstOrDefault(m => m.Name == "InitView" && Takes(m, args));
-      return initView == null ? InitView() : (Result)initView.Invoke(this, args);
+      return initView == null ? InitView() : Invoke(initView, args);
+    }
+
+    private Result Invoke(MethodInfo method, object[] args)
+    {
+      try
+      {
+        return (Result)method.Invoke(this, args);
+      }
+      catch (TargetInvocationException e)
+      {
+        ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+        throw;
+      }
     }
 
     private static bool Takes(MethodInfo method, object[] args)
@@ -246,15 +260,8 @@ namespace Welririx.UI.Web
         && (Takes(m, args) || (m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(object[]))));
       if (rule == null)
         throw new MissingMethodException(GetType().Name, name);
-      try
-      {
-        return (Result)rule.Invoke(this, rule.GetParameters().Length == 1 && rule.GetParameters()[0].ParameterType == typeof(object[])
-          ? new object[] { args } : args);
-      }
-      catch (TargetInvocationException e)
-      {
-        throw e.InnerException;
-      }
+      return Invoke(rule, rule.GetParameters().Length == 1 && rule.GetParameters()[0].ParameterType == typeof(object[])
+        ? new object[] { args } : args);
     }
 
     /// <summary>The user's answer to the open message box.</summary>

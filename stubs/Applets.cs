@@ -134,11 +134,22 @@ namespace Welririx.UI.Web.Controls
       IComponent original = components.FirstOrDefault(c => grid != null && Equals(c.PrimaryKey, grid.SelectedKey));
       if (original == null)
         return new Result(0, ResultSeverity.Error, "Pick the original record in the grid.");
-      foreach (KeyValuePair<string, object> bound in BoundValues)
-        Binding.Write(original, bound.Key, bound.Value);
       IList<BulkUpdateError> errors = new List<BulkUpdateError>();
+      List<string> binds = new List<string>();
+      foreach (KeyValuePair<string, object> bound in BoundValues)
+      {
+        try
+        {
+          Binding.Write(original, bound.Key, bound.Value);
+          binds.Add(bound.Key);
+        }
+        catch (FormatException e)
+        {
+          errors.Add(new BulkUpdateError(new Result(0, ResultSeverity.Error, bound.Key + ": " + e.Message), null));
+        }
+      }
       int updated = 0;
-      Result result = Update(original, components.Where(c => c != original).ToList(), BoundValues.Keys.ToList(), errors, ref updated);
+      Result result = Update(original, components.Where(c => c != original).ToList(), binds, errors, ref updated);
       result += AfterUpdate(updated, errors);
       if (UseResultWindow && errors.Count > 0)
         result += CallChildApplet(ResultWindowAppletMoniker, null, errors);
@@ -155,10 +166,10 @@ namespace Welririx.UI.Web.Controls
         foreach (string bind in applicableBinds)
           Binding.Write(component, bind, Binding.Read(original, bind));
         Result result = component.Update();
-        if (result.IsSuccess)
+        if (result.IsSuccess && !result.IsNoDataFound)
           itemsUpdated++;
         else
-          errors.Add(new BulkUpdateError(result, component));
+          errors.Add(new BulkUpdateError(result.HasFailed ? result : new Result(0, ResultSeverity.Error, "The record no longer exists."), component));
       }
       return Result.Success;
     }

@@ -117,15 +117,15 @@ namespace Welririx.Core.Business
       return Result.Success;
     }
 
-    /// <summary>Loads the record whose identifying properties equal this one's.</summary>
+    /// <summary>Loads the other record whose identifying properties equal this one's.</summary>
     public virtual Result LoadByID()
     {
       Dictionary<string, object> mine = ToRecord();
-      foreach (Dictionary<string, object> record in Records.Rows.Values)
+      foreach (KeyValuePair<int, Dictionary<string, object>> record in Records.Rows)
       {
-        if (IdentityProperties.All(name => SameValue(mine[name], record[name])))
+        if (record.Key != Key && IdentityProperties.All(name => SameValue(mine[name], record.Value[name])))
         {
-          Fill(record);
+          Fill(record.Value);
           return Result.Success;
         }
       }

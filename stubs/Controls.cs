@@ -118,7 +118,7 @@ namespace Welririx.UI.Web.Controls
       {
         writer.Write(State.SelectedRows.Contains(row.Key) ? "<tr class=\"selected\">" : "<tr>");
         foreach (GridColumn column in Columns.Where(c => !c.HideAlways))
-          writer.Write("<td>" + System.Web.HttpUtility.HtmlEncode(Convert.ToString(Binding.Read(row.Item, column.Bind))) + "</td>");
+          writer.Write("<td>" + System.Web.HttpUtility.HtmlEncode(Binding.Text(Binding.Read(row.Item, column.Bind))) + "</td>");
         writer.Write("</tr>");
       }
       writer.Write("</table>");
@@ -204,8 +204,15 @@ namespace Welririx.UI.Web.Controls
       else if (control is Grid)
         ((Grid)control).State = value as GridState;
       else if (control is ITextControl)
-        ((ITextControl)control).Text = value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)
-                                                        : Convert.ToString(value, CultureInfo.InvariantCulture);
+        ((ITextControl)control).Text = Text(value);
+    }
+
+    /// <summary>A value as shown: a date as yyyy-MM-dd, an unset date as nothing.</summary>
+    public static string Text(object value)
+    {
+      if (value is DateTime)
+        return (DateTime)value == DateTime.MinValue ? "" : ((DateTime)value).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+      return Convert.ToString(value, CultureInfo.InvariantCulture);
     }
 
     /// <summary>The value at a dotted property path; null where a step is missing.</summary>
