@@ -179,7 +179,7 @@ namespace Welririx.Property.Tests
         [Theory]
         [InlineData("CA")]
         [InlineData("NZ")]
-        public void ViewerRefusesToRenameOntoAnotherStreetThenSavesTheOpenedRecord(string country)
+        public void ViewerRefusesToRenameOntoAnotherStreetButSavesEditsOfItsOwn(string country)
         {
             int main = Street("Main"), elm = Street("Elm");
             VisualApplet viewer = Open(Viewer(country), main);
@@ -190,15 +190,6 @@ namespace Welririx.Property.Tests
             Assert.True(viewer.Rule("UpdateRule").IsSuccess);
             Assert.Equal("Oak", Find<AddressStreetName>(main).StreetName);
             Assert.Equal("Elm", Find<AddressStreetName>(elm).StreetName);
-        }
-
-        [Theory]
-        [InlineData("CA")]
-        [InlineData("NZ")]
-        public void ViewerSavesARangeEditOfItsOwnStreet(string country)
-        {
-            int main = Street("Main");
-            VisualApplet viewer = Open(Viewer(country), main);
             StreetOf(viewer).OddStreetNumberHigh = 99;
             Assert.True(viewer.Rule("UpdateRule").IsSuccess);
             Assert.Equal(99, Find<AddressStreetName>(main).OddStreetNumberHigh);
