@@ -18,12 +18,10 @@ namespace Welririx.Property
     {
       CompList.Clear();
       CompList.Add(moniker, bind.Split('.')[0]);
-      Result result = base.InitView(false, PagePath + "/ParcelPopupSearch.ascx");
+      Result result = base.InitView(performSearch, PagePath + "/ParcelPopupSearch.ascx");
       EditBox searchBox = FindControl("ebParcelID") as EditBox;
       if (searchBox != null)
         searchBox.Bind = bind;
-      if (result.IsSuccess && performSearch)
-        result += PerformSearch();
       return result;
     }
 

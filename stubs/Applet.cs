@@ -219,7 +219,14 @@ namespace Welririx.UI.Web
     /// <summary>Creates the applet by moniker and starts it as the current applet.</summary>
     public static Result Open(string moniker, params object[] args)
     {
+      return Start(moniker, null, null, args);
+    }
+
+    private static Result Start(string moniker, VisualApplet parent, EventDelegate closeCallback, object[] args)
+    {
       VisualApplet applet = (VisualApplet)Monikers.Create(moniker);
+      applet.Parent = parent;
+      applet.closeCallback = closeCallback;
       Current = applet;
       return applet.Start(args);
     }
@@ -256,12 +263,12 @@ namespace Welririx.UI.Web
     /// <summary>Calls a public rule by name; a rule taking params object[] gets the arguments as they are.</summary>
     public Result Rule(string name, params object[] args)
     {
+      Func<MethodInfo, bool> takesArray = m => m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(object[]);
       MethodInfo rule = GetType().GetMethods().FirstOrDefault(m => m.Name == name && m.ReturnType == typeof(Result)
-        && (Takes(m, args) || (m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(object[]))));
+        && (Takes(m, args) || takesArray(m)));
       if (rule == null)
         throw new MissingMethodException(GetType().Name, name);
-      return Invoke(rule, rule.GetParameters().Length == 1 && rule.GetParameters()[0].ParameterType == typeof(object[])
-        ? new object[] { args } : args);
+      return Invoke(rule, takesArray(rule) ? new object[] { args } : args);
     }
 
     /// <summary>The user's answer to the open message box.</summary>
@@ -373,14 +380,19 @@ namespace Welririx.UI.Web
     /// <summary>The value of the first control whose ID contains the text; null when none.</summary>
     protected dynamic GetControlValContaining(string partialId)
     {
-      string id = ControlValues.Select(v => v.Key).FirstOrDefault(k => k.Contains(partialId));
+      string id = IdContaining(partialId);
       return id == null ? null : ControlValues[id];
     }
 
     protected Result SetControlValueContaining(string partialId, object value)
     {
-      string id = ControlValues.Select(v => v.Key).FirstOrDefault(k => k.Contains(partialId));
+      string id = IdContaining(partialId);
       return id == null ? Result.Success : SetControlValue(id, value);
+    }
+
+    private string IdContaining(string partialId)
+    {
+      return ControlValues.Select(v => v.Key).FirstOrDefault(k => k.Contains(partialId));
     }
 
     /// <summary>Writes a control's value, the control itself and the property it is bound to.</summary>
@@ -418,20 +430,18 @@ namespace Welririx.UI.Web
     /// <summary>A control of the open page by ID, searched through the whole tree; null without a page.</summary>
     protected Control FindControl(string id)
     {
-      return View == null ? null : Find(View, id);
+      return View == null ? null : Descendants(View).FirstOrDefault(c => c.ID == id);
     }
 
-    private static Control Find(Control parent, string id)
+    /// <summary>Every control under parent, depth first.</summary>
+    internal static IEnumerable<Control> Descendants(Control parent)
     {
       foreach (Control child in parent.Controls)
       {
-        if (child.ID == id)
-          return child;
-        Control found = Find(child, id);
-        if (found != null)
-          return found;
+        yield return child;
+        foreach (Control descendant in Descendants(child))
+          yield return descendant;
       }
-      return null;
     }
 
     /// <summary>The component a bind points at: "CompListID.Property", or a bare property of the main business object.</summary>
@@ -551,11 +561,7 @@ namespace Welririx.UI.Web
     /// <summary>Starts a child applet by moniker; it becomes current until it closes.</summary>
     protected Result CallChildApplet(string moniker, EventDelegate callback, params object[] args)
     {
-      VisualApplet child = (VisualApplet)Monikers.Create(moniker);
-      child.Parent = this;
-      child.closeCallback = callback;
-      Current = child;
-      return child.Start(args);
+      return Start(moniker, this, callback, args);
     }
 
     #endregion

@@ -24,16 +24,9 @@ namespace Welririx.Search
     {
       get
       {
-        Grid grid = View == null ? null : Grids(View).FirstOrDefault();
+        Grid grid = View == null ? null : Descendants(View).OfType<Grid>().FirstOrDefault();
         return grid == null ? "gdSearch" : grid.ID;
       }
-    }
-
-    private static IEnumerable<Grid> Grids(System.Web.UI.Control parent)
-    {
-      foreach (System.Web.UI.Control child in parent.Controls)
-        foreach (Grid grid in child is Grid ? new[] { (Grid)child } : Grids(child))
-          yield return grid;
     }
 
     /// <summary>Opens the search form, then searches when performSearch.</summary>

@@ -111,7 +111,7 @@ namespace Welririx.Core.Business
     public virtual Result LoadByKey()
     {
       Dictionary<string, object> record;
-      if (!(PrimaryKey is int) || !Records.Rows.TryGetValue(Key, out record))
+      if (!Records.Rows.TryGetValue(Key, out record))
         return Result.NoDataFound;
       Fill(record);
       return Result.Success;
@@ -208,8 +208,11 @@ namespace Welririx.Core.Business
             return text != null && (startsWith ? text.StartsWith((string)wanted, comparison) : text.Equals((string)wanted, comparison));
           });
         else if (wanted is Component)
-          parameters.Add(o => property.GetValue(o, null) is Component
-                              && Equals(((Component)property.GetValue(o, null)).PrimaryKey, ((Component)wanted).PrimaryKey));
+          parameters.Add(o =>
+          {
+            Component part = property.GetValue(o, null) as Component;
+            return part != null && Equals(part.PrimaryKey, ((Component)wanted).PrimaryKey);
+          });
         else
           parameters.Add(o => Equals(property.GetValue(o, null), wanted));
       }

@@ -36,7 +36,7 @@ namespace Welririx.Resources
     public Result InitView(string currentValue)
     {
       ((IContactIdentity)CompList.GetByID("Contact")).ContractorId = currentValue;
-      return InitView(false, null) + PerformSearch();
+      return InitView(true, null);
     }
 
     public Result Pick()
