@@ -105,7 +105,8 @@ namespace Welririx.Property
 						result = IAddrStNameComponent.CommitTransaction() ;
 						// The modal closes only after a successful commit; on failure it stays
 						// open so the user can correct the input.
-						this.CloseModalView();
+						if ( result.IsSuccess )
+							this.CloseModalView();
 					}
 					else
 					{

@@ -133,7 +133,8 @@ namespace Welririx.Property
 					{	
 						result = IAddrStNameComponent.CommitTransaction() ;
 						// The success command is sent only after a commit.
-						this.Page.AddCommand(new CmdUpdateRecordSuccess());
+						if ( result.IsSuccess )
+							this.Page.AddCommand(new CmdUpdateRecordSuccess());
 					}
 					else
 					{

@@ -121,9 +121,7 @@ namespace Welririx.Property
                     foreach (IAddress address in list)
                     {
                         bool isUsed = false;
-                        // Each pass overwrites result with the IsUsed outcome, so an earlier
-                        // failure can be hidden by a later success.
-                        result = address.IsUsed(out isUsed);
+                        result += address.IsUsed(out isUsed);
 
                         // Only expire if not in use
                         if (!isUsed)

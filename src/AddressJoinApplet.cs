@@ -125,8 +125,6 @@ namespace Welririx.Property
                 {
                     ICollection selectedKeys = gState.GetSelectedList().Keys;
                     // Exactly one row must be selected and it becomes the address that is kept.
-                    // With two or more rows nothing is joined, the result stays Success and the
-                    // popup closes.
                     if (selectedKeys != null && selectedKeys.Count == 1)
                     {
                         IAddress address = NewComponent<IAddress>();
@@ -155,6 +153,10 @@ namespace Welririx.Property
                             //Start the duplicate address join process
                             result = address.JoinAddresses(duplicateAddressesCollection.Cast<IAddress>());
                         }
+                    }
+                    else
+                    {
+                        result = new Result(0, -1, ResultSeverity.Fatal, LoadLocalString("SelectionError"));
                     }
                 }
             }

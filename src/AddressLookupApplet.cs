@@ -229,10 +229,11 @@ namespace Welririx.Property
               // Compare the minimum identifying fields 
               IAddress compareAddress = NewComponent<IAddress>();
               compareAddress.AddressKey = addrKey;
-              result = compareAddress.LoadByKey();
+              Result loaded = compareAddress.LoadByKey();
+              result += loaded;
               // An address that fails to load or is missing does not count as a difference, but
               // its failed result can still stop the merge below.
-              if (result.IsSuccess && !result.IsNoDataFound && !primaryAddress.Equals(compareAddress))
+              if (loaded.IsSuccess && !loaded.IsNoDataFound && !primaryAddress.Equals(compareAddress))
               {
                 identical = false;
               }
@@ -250,7 +251,7 @@ namespace Welririx.Property
             }
           }
 
-          // result holds only the outcome of the last load or check, not all of them combined.
+          // result combines the outcomes of every load and check.
           if (result.IsSuccess)
           {
             if (!identical)

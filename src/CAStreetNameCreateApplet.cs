@@ -98,7 +98,8 @@ namespace Welririx.Property
 						if ( result.IsSuccess  )
 						{	
 							result = componentAddrStName.CommitTransaction() ;
-							this.CloseModalView();
+							if ( result.IsSuccess )
+								this.CloseModalView();
 						} 
 						else
 						{

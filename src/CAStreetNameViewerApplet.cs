@@ -152,7 +152,8 @@ namespace Welririx.Property
 						if ( result.IsSuccess )
 						{	
 							result = CAAddressStreetNameComponent.CommitTransaction() ;
-							this.Page.AddCommand(new CmdUpdateRecordSuccess());
+							if ( result.IsSuccess )
+								this.Page.AddCommand(new CmdUpdateRecordSuccess());
 						}
 						else
 						{

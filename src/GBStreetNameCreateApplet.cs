@@ -87,7 +87,8 @@ namespace Welririx.Property
 					{	
 						result = IAddrStNameComponent.CommitTransaction() ;
 						// The modal closes only after a successful commit.
-						this.CloseModalView();
+						if ( result.IsSuccess )
+							this.CloseModalView();
 					}
 					else
 					{

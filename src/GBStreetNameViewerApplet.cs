@@ -117,7 +117,8 @@ namespace Welririx.Property
 					if ( result.IsSuccess )
 					{	
 						result = IAddrStNameComponent.CommitTransaction() ;
-						this.Page.AddCommand(new CmdUpdateRecordSuccess());
+						if ( result.IsSuccess )
+							this.Page.AddCommand(new CmdUpdateRecordSuccess());
 					}
 					else
 					{

@@ -78,7 +78,8 @@ namespace Welririx.Property
         if (result2.IsSuccess)
         {
           result2 = byId.CommitTransaction();
-          this.CloseModalView();
+          if (result2.IsSuccess)
+            this.CloseModalView();
         }
         else
           result2 += byId.RollBackTransaction();

@@ -125,7 +125,8 @@ namespace Welririx.Property
             if (result.IsSuccess)
             {
               result = byId.CommitTransaction();
-              this.Page.AddCommand((Command) new CmdUpdateRecordSuccess());
+              if (result.IsSuccess)
+                this.Page.AddCommand((Command) new CmdUpdateRecordSuccess());
             }
             else
               result += byId.RollBackTransaction();

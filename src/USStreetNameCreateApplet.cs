@@ -82,11 +82,11 @@ namespace Welririx.Property
                   results = comp.Add();
                   if (results.IsSuccess)
                   {
-                     // The modal window closes only after the add succeeds; the commit result is
-                     // still returned.
+                     // The modal window closes only after the add and its commit succeed.
                      results = comp.CommitTransaction();
                      //close the window upon success
-                     CloseModalView();
+                     if (results.IsSuccess)
+                        CloseModalView();
                   }
                   else
                   {

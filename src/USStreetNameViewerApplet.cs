@@ -142,7 +142,8 @@ namespace Welririx.Property
                {
                   results = comp.CommitTransaction();
                   // The success command is sent only after the update commits.
-                  Page.AddCommand(new CmdUpdateRecordSuccess());
+                  if (results.IsSuccess)
+                     Page.AddCommand(new CmdUpdateRecordSuccess());
                }
                else
                {

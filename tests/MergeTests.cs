@@ -147,6 +147,8 @@ namespace Welririx.Property.Tests
             VisualApplet join = Current;
             Assert.IsType<AddressJoinApplet>(join);
             Assert.Equal("Select the address to keep.", join.Rule("OnOKJoinAddresses").Message);
+            join.Select("gdJoinCandidates", street, other);
+            Assert.Equal("Select the address to keep.", join.Rule("OnOKJoinAddresses").Message);
             Assert.False(join.IsClosed);
             Assert.NotNull(Find<Address>(street));
             Assert.NotNull(Find<Address>(other));
