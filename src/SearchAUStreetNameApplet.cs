@@ -37,38 +37,38 @@ namespace Welririx.Property
     /// </summary>
     public Result Rule_DeleteStreetName(params object[] keys)
     {
-      Result success = Result.Success;
+      Result result = Result.Success;
       IAUAddressStreetName component = (IAUAddressStreetName) this.NewComponent("Welririx.Property.AddressStreetName");
       object controlValue = this.GetControlValue(this.VContext.SourceID);
       if (controlValue is GridState && component != null)
       {
-        object deletedKey = (object) ((GridState) controlValue).DeletedKeys[0];
+        object deletedKey = ((GridState) controlValue).DeletedKeys[0];
         component.AddressStreetNameKey = (int) deletedKey;
       }
       // Commit or rollback runs in finally, so a thrown error is turned into a failed result and
       // rolled back rather than escaping.
       try
       {
-        success = ((IComponent) component).BeginTransaction();
-        if (success.IsSuccess)
+        result = component.BeginTransaction();
+        if (result.IsSuccess)
         {
-          success += ((IReadOnlyComponent) component).Load();
-          if (success.IsSuccess)
-            success += ((IComponent) component).Delete();
+          result += component.Load();
+          if (result.IsSuccess)
+            result += component.Delete();
         }
       }
       catch (Exception ex)
       {
-        success += new Result(2580012L, ResultSeverity.Major, "Failed to delete Street Name " + ex.Message);
+        result += new Result(2580012L, ResultSeverity.Major, "Failed to delete Street Name " + ex.Message);
       }
       finally
       {
-        if (success.IsSuccess)
-          success += ((IComponent) component).CommitTransaction();
+        if (result.IsSuccess)
+          result += component.CommitTransaction();
         else
-          success += ((IComponent) component).RollBackTransaction();
+          result += component.RollBackTransaction();
       }
-      return success;
+      return result;
     }
 
     /// <summary>
@@ -77,8 +77,7 @@ namespace Welririx.Property
     /// </summary>
     public Result Rule_NewStreetName(params object[] keys)
     {
-      Result success = Result.Success;
-      return this.CallChildApplet("Welririx.Property.AddressStreetNameCreateApplet", new EventDelegate(this.Rule_ReloadGrid), (object) 1);
+      return this.CallChildApplet("Welririx.Property.AddressStreetNameCreateApplet", new EventDelegate(this.Rule_ReloadGrid), 1);
     }
 
     /// <summary>

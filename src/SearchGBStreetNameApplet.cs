@@ -45,122 +45,121 @@ namespace Welririx.Property
       Result result = base.InsertColumns(grid, index, mode);
       if (result.IsSuccess)
       {
-          string str = mode;
           GridColumn column1;
           GridColumn column2;
-          switch (str)
+          switch (mode)
           {
               // "NoRanges" shows only the key, street, town, county and postal code.
               case "NoRanges":
                   column1 = new GridColumn();
-                  column1.ID = ("AddressKey");
-                  column1.DisplayName = ("AddressKey");
-                  column1.Bind = (bind + ".AddressKey");
-                  column1.Moniker = (moniker);
-                  column1.DataType = (DataType.Int);
-                  column1.HideAlways = (true);
+                  column1.ID = "AddressKey";
+                  column1.DisplayName = "AddressKey";
+                  column1.Bind = bind + ".AddressKey";
+                  column1.Moniker = moniker;
+                  column1.DataType = DataType.Int;
+                  column1.HideAlways = true;
                   grid.Columns.InsertAt(index++, column1);
                   column1 = new GridColumn();
-                  column1.ID = ("addr4");
-                  column1.DisplayName = ("Street Name");
-                  column1.Bind = (bind + ".StreetName");
-                  column1.Moniker = (moniker);
-                  column1.Width = (new Unit("150"));
+                  column1.ID = "addr4";
+                  column1.DisplayName = "Street Name";
+                  column1.Bind = bind + ".StreetName";
+                  column1.Moniker = moniker;
+                  column1.Width = new Unit("150");
                   grid.Columns.InsertAt(index++, column1);
                   column1 = new GridColumn();
-                  column1.ID = ("addr8");
-                  column1.DisplayName = ("City");
+                  column1.ID = "addr8";
+                  column1.DisplayName = "City";
                   // The Town value is shown under the City heading.
-                  column1.Bind = (bind + ".Town");
-                  column1.Moniker = (moniker);
-                  column1.Width = (new Unit("80"));
+                  column1.Bind = bind + ".Town";
+                  column1.Moniker = moniker;
+                  column1.Width = new Unit("80");
                   grid.Columns.InsertAt(index++, column1);
                   column1 = new GridColumn();
-                  column1.ID = ("addr9");
-                  column1.DisplayName = ("State");
+                  column1.ID = "addr9";
+                  column1.DisplayName = "State";
                   // The County value is shown under the State heading, with the postal code under
                   // ZIP.
-                  column1.Bind = (bind + ".County");
-                  column1.Moniker = (moniker);
-                  column1.Width = (new Unit("45"));
+                  column1.Bind = bind + ".County";
+                  column1.Moniker = moniker;
+                  column1.Width = new Unit("45");
                   grid.Columns.InsertAt(index++, column1);
                   column1 = new GridColumn();
-                  column1.ID = ("addr10");
-                  column1.DisplayName = ("ZIP");
-                  column1.Bind = (bind + ".PostalCode");
-                  column1.Moniker = (moniker);
-                  column1.Width = (new Unit("60"));
+                  column1.ID = "addr10";
+                  column1.DisplayName = "ZIP";
+                  column1.Bind = bind + ".PostalCode";
+                  column1.Moniker = moniker;
+                  column1.Width = new Unit("60");
                   grid.Columns.InsertAt(index++, column1);
                   break;
               // Other modes also list odd and even house-number ranges ahead of the address.
               default:
                   column2 = new GridColumn();
-                  column2.ID = ("AddressKey");
-                  column2.DisplayName = ("AddressKey");
-                  column2.Bind = (bind + ".AddressKey");
-                  column2.Moniker = (moniker);
-                  column2.DataType = (DataType.Int);
-                  column2.HideAlways = (true);
+                  column2.ID = "AddressKey";
+                  column2.DisplayName = "AddressKey";
+                  column2.Bind = bind + ".AddressKey";
+                  column2.Moniker = moniker;
+                  column2.DataType = DataType.Int;
+                  column2.HideAlways = true;
                   grid.Columns.InsertAt(index++, column2);
                   column2 = new GridColumn();
-                  column2.ID = ("Odd From");
-                  column2.DisplayName = ("Odd From");
-                  column2.Bind = (bind + ".OddStreetNumberLow");
-                  column2.Moniker = (moniker);
-                  column2.DataType = (DataType.Int);
-                  column2.Width = (new Unit("60"));
+                  column2.ID = "Odd From";
+                  column2.DisplayName = "Odd From";
+                  column2.Bind = bind + ".OddStreetNumberLow";
+                  column2.Moniker = moniker;
+                  column2.DataType = DataType.Int;
+                  column2.Width = new Unit("60");
                   grid.Columns.InsertAt(index++, column2);
                   column2 = new GridColumn();
-                  column2.ID = ("Odd To");
-                  column2.DisplayName = ("Odd To");
-                  column2.Bind = (bind + ".OddStreetNumberHigh");
-                  column2.Moniker = (moniker);
-                  column2.DataType = (DataType.Int);
-                  column2.Width = (new Unit("60"));
+                  column2.ID = "Odd To";
+                  column2.DisplayName = "Odd To";
+                  column2.Bind = bind + ".OddStreetNumberHigh";
+                  column2.Moniker = moniker;
+                  column2.DataType = DataType.Int;
+                  column2.Width = new Unit("60");
                   grid.Columns.InsertAt(index++, column2);
                   column2 = new GridColumn();
-                  column2.ID = ("Even From");
-                  column2.DisplayName = ("Even From");
-                  column2.Bind = (bind + ".EvenStreetNumberLow");
-                  column2.Moniker = (moniker);
-                  column2.DataType = (DataType.Int);
-                  column2.Width = (new Unit("60"));
+                  column2.ID = "Even From";
+                  column2.DisplayName = "Even From";
+                  column2.Bind = bind + ".EvenStreetNumberLow";
+                  column2.Moniker = moniker;
+                  column2.DataType = DataType.Int;
+                  column2.Width = new Unit("60");
                   grid.Columns.InsertAt(index++, column2);
                   column2 = new GridColumn();
-                  column2.ID = ("Even To");
-                  column2.DisplayName = ("Even To");
-                  column2.Bind = (bind + ".EvenStreetNumberHigh");
-                  column2.Moniker = (moniker);
-                  column2.DataType = (DataType.Int);
-                  column2.Width = (new Unit("60"));
+                  column2.ID = "Even To";
+                  column2.DisplayName = "Even To";
+                  column2.Bind = bind + ".EvenStreetNumberHigh";
+                  column2.Moniker = moniker;
+                  column2.DataType = DataType.Int;
+                  column2.Width = new Unit("60");
                   grid.Columns.InsertAt(index++, column2);
                   column2 = new GridColumn();
-                  column2.ID = ("addr4");
-                  column2.DisplayName = ("Street Name");
-                  column2.Bind = (bind + ".StreetName");
-                  column2.Moniker = (moniker);
-                  column2.Width = (new Unit("150"));
+                  column2.ID = "addr4";
+                  column2.DisplayName = "Street Name";
+                  column2.Bind = bind + ".StreetName";
+                  column2.Moniker = moniker;
+                  column2.Width = new Unit("150");
                   grid.Columns.InsertAt(index++, column2);
                   column2 = new GridColumn();
-                  column2.ID = ("addr8");
-                  column2.DisplayName = ("City");
-                  column2.Bind = (bind + ".Town");
-                  column2.Moniker = (moniker);
-                  column2.Width = (new Unit("80"));
+                  column2.ID = "addr8";
+                  column2.DisplayName = "City";
+                  column2.Bind = bind + ".Town";
+                  column2.Moniker = moniker;
+                  column2.Width = new Unit("80");
                   grid.Columns.InsertAt(index++, column2);
                   column2 = new GridColumn();
-                  column2.ID = ("addr9");
-                  column2.DisplayName = ("State");
-                  column2.Bind = (bind + ".County");
-                  column2.Moniker = (moniker);
-                  column2.Width = (new Unit("45"));
+                  column2.ID = "addr9";
+                  column2.DisplayName = "State";
+                  column2.Bind = bind + ".County";
+                  column2.Moniker = moniker;
+                  column2.Width = new Unit("45");
                   grid.Columns.InsertAt(index++, column2);
                   column2 = new GridColumn();
-                  column2.ID = ("addr10");
-                  column2.DisplayName = ("ZIP");
-                  column2.Bind = (bind + ".PostalCode");
-                  column2.Moniker = (moniker);
-                  column2.Width = (new Unit("60"));
+                  column2.ID = "addr10";
+                  column2.DisplayName = "ZIP";
+                  column2.Bind = bind + ".PostalCode";
+                  column2.Moniker = moniker;
+                  column2.Width = new Unit("60");
                   grid.Columns.InsertAt(index++, column2);
                   break;
           }
@@ -170,8 +169,7 @@ namespace Welririx.Property
 
     public Result Rule_NewStreetName(params object[] keys)
     {
-      Result success = Result.Success;
-      return this.CallChildApplet("Welririx.Property.AddressStreetNameCreateApplet", new EventDelegate(this.Rule_ReloadGrid), (object) 1);
+      return this.CallChildApplet("Welririx.Property.AddressStreetNameCreateApplet", new EventDelegate(this.Rule_ReloadGrid), 1);
     }
 
     public Result Rule_ReloadGrid(params object[] keys)
@@ -186,39 +184,38 @@ namespace Welririx.Property
     /// </summary>
     public Result Rule_DeleteStreetName(params object[] keys)
     {
-      Result success = Result.Success;
+      Result result = Result.Success;
       IGBAddressStreetName component = (IGBAddressStreetName) this.NewComponent("Welririx.Property.AddressStreetName");
       object controlValue = this.GetControlValue(this.VContext.SourceID);
       if (controlValue is GridState && component != null)
       {
-        object deletedKey = (object) ((GridState) controlValue).DeletedKeys[0];
+        object deletedKey = ((GridState) controlValue).DeletedKeys[0];
         component.AddressStreetNameKey = (int) deletedKey;
       }
       try
       {
-        success = ((IComponent) component).BeginTransaction();
-        if (success.IsSuccess)
+        result = component.BeginTransaction();
+        if (result.IsSuccess)
         {
-          success += ((IReadOnlyComponent) component).Load();
-          if (success.IsSuccess)
-            success += ((IComponent) component).Delete();
+          result += component.Load();
+          if (result.IsSuccess)
+            result += component.Delete();
         }
       }
       catch (Exception ex)
       {
-        // Code 3 corresponds to FAILEDToDeleteStreetName in the enum below.
-        success += new Result((object) this, 3L, ResultSeverity.Major, "Failed to delete Street Name " + ex.Message);
+        result += new Result(this, (long) GBAddressStreetNameAppletErrors.FAILEDToDeleteStreetName, ResultSeverity.Major, "Failed to delete Street Name " + ex.Message);
       }
       finally
       {
         // A success result that includes a commit failure is still returned, so the caller sees
         // it.
-        if (success.IsSuccess)
-          success += ((IComponent) component).CommitTransaction();
+        if (result.IsSuccess)
+          result += component.CommitTransaction();
         else
-          success += ((IComponent) component).RollBackTransaction();
+          result += component.RollBackTransaction();
       }
-      return success;
+      return result;
     }
 
     public enum GBAddressStreetNameAppletErrors
