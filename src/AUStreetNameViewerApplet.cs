@@ -77,7 +77,7 @@ namespace Welririx.Property
 			// into edit mode. Keys below 1 open no window.
 			if(result.IsSuccess && AddrStNameComponent != null && defaultKey > 1)
 			{
-				((IAUAddressStreetNameBase)AddrStNameComponent).AddressStreetNameKey = defaultKey;
+				AddrStNameComponent.AddressStreetNameKey = defaultKey;
 
 				// Child collections are loaded together with the record.
 				AddrStNameComponent.ProcessCollectionsRecursively = true;

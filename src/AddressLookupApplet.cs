@@ -414,7 +414,7 @@ namespace Welririx.Property
             // Only for constraint-violation code 6012 is the failure replaced with a localised
             // message naming the address and adding the constraint text. Other failures are
             // returned unchanged.
-            if (result.Code == 6012) //Constraint violation
+            if (result.Code == Address.ConstraintViolation)
             {
               string ONEREF_MSG = "ConstraintViolationText";
               // The resource key in ONEREF_MSG is replaced, through ref, with its localised text.

@@ -87,11 +87,11 @@ namespace Welririx.Property
 				{
 					// LoadByID is used as a duplicate test: only NoDataFound allows the insert, so
 					// the flag is true when there is no duplicate.
-					bool isDupFound = componentAddrStName.LoadByID().IsNoDataFound;
+					bool noDupFound = componentAddrStName.LoadByID().IsNoDataFound;
 						
 					// The lookup runs inside the open transaction, so the check and the Add happen
 					// in the same unit of work.
-					if (isDupFound) // check for duplicate in load by id
+					if (noDupFound) // check for duplicate in load by id
 					{
 						// Call the Add method of the base business object
 						result = componentAddrStName.Add() ;	
@@ -110,7 +110,7 @@ namespace Welririx.Property
 					{
 						// LoadByID found a duplicate
 						result += componentAddrStName.RollBackTransaction() ;
-						string errMsg = this.LoadLocalString("DuplicateStreetName", new string[0]);
+						string errMsg = this.LoadLocalString("DuplicateStreetName");
 						// The message text comes from the localised resource
 						// "DuplicateStreetName"; the form stays open so the name can be changed.
 						this.OpenMessageBox(errMsg, CmdShowMessageBox.MessageBoxType.OKExclamation);

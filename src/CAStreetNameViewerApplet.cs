@@ -88,7 +88,7 @@ namespace Welririx.Property
 			// in edit mode, anything lower opens nothing.
 			if(result.IsSuccess && AddrStNameComponent != null && defaultKey > 1)
 			{
-				((ICAAddressStreetNameBase)AddrStNameComponent).AddressStreetNameKey = defaultKey;
+				AddrStNameComponent.AddressStreetNameKey = defaultKey;
 
 				AddrStNameComponent.ProcessCollectionsRecursively = true;
 				

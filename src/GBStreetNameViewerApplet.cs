@@ -73,7 +73,7 @@ namespace Welririx.Property
 			// nothing.
 			if(result.IsSuccess && AddrStNameComponent != null && defaultKey > 1)
 			{
-				((IGBAddressStreetNameBase)AddrStNameComponent).AddressStreetNameKey = defaultKey;
+				AddrStNameComponent.AddressStreetNameKey = defaultKey;
 
 				AddrStNameComponent.ProcessCollectionsRecursively = true;
 				

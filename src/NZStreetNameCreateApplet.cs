@@ -36,14 +36,11 @@ namespace Welririx.Property
 
     public override Result GetMainBusObjPageCollection(out BusObjPageCollection BusObjColl)
     {
-      Result success = Result.Success;
-      if (this.NewComponent("Welririx.Property.Address") is IAddress component)
-      {
-        ;
-      }
+      Result result = Result.Success;
+      IAddress component = this.NewComponent("Welririx.Property.Address") as IAddress;
       BusObjColl = new BusObjPageCollection();
-      BusObjColl.Add((object) new BusObjPageItem("AddrNZStreetNameCreate.aspx", "Welririx.Property", "NZAddressStreetName"));
-      return success;
+      BusObjColl.Add(new BusObjPageItem("AddrNZStreetNameCreate.aspx", "Welririx.Property", "NZAddressStreetName"));
+      return result;
     }
 
     protected override Result InitialLoad()
@@ -53,7 +50,6 @@ namespace Welririx.Property
 
     public override Result InitView()
     {
-      Result result = Result.Success;
       this.IsClean = true;
       return this.OpenModalWindow(this.PageUrl, 790, 461, "Create Street Name");
     }
@@ -64,31 +60,31 @@ namespace Welririx.Property
     /// </summary>
     public Result UpdateRule()
     {
-      Result success = Result.NoDataFound;
-      if (!(this.CompList.GetByID("NZAddressStreetName") is INZAddressStreetName byId))
-        return success;
-      Result result1 = byId.BeginTransaction();
-      if (!result1.IsSuccess)
-        return result1;
+      Result result = Result.NoDataFound;
+      if (!(this.CompList.GetByID("NZAddressStreetName") is INZAddressStreetName streetNameComp))
+        return result;
+      Result beginResult = streetNameComp.BeginTransaction();
+      if (!beginResult.IsSuccess)
+        return beginResult;
       // The modal view closes only after a successful commit, so a failed add leaves the form open
       // for correction.
-      if (byId.LoadByID().IsNoDataFound)
+      if (streetNameComp.LoadByID().IsNoDataFound)
       {
-        Result result2 = byId.Add();
-        if (result2.IsSuccess)
+        Result addResult = streetNameComp.Add();
+        if (addResult.IsSuccess)
         {
-          result2 = byId.CommitTransaction();
-          if (result2.IsSuccess)
+          addResult = streetNameComp.CommitTransaction();
+          if (addResult.IsSuccess)
             this.CloseModalView();
         }
         else
-          result2 += byId.RollBackTransaction();
-        return result2;
+          addResult += streetNameComp.RollBackTransaction();
+        return addResult;
       }
-      Result result3 = result1 + byId.RollBackTransaction();
+      Result rollbackResult = beginResult + streetNameComp.RollBackTransaction();
       string message = this.LoadLocalString("DuplicateStreetName");
       this.OpenMessageBox(message, CmdShowMessageBox.MessageBoxType.OK);
-      return result3;
+      return rollbackResult;
     }
 
     public Result CloseRule()

@@ -38,14 +38,11 @@ namespace Welririx.Property
 
     public override Result GetMainBusObjPageCollection(out BusObjPageCollection BusObjColl)
     {
-      Result success = Result.Success;
-      if (this.NewComponent("Welririx.Property.Address") is IAddress component)
-      {
-        ;
-      }
+      Result result = Result.Success;
+      IAddress component = this.NewComponent("Welririx.Property.Address") as IAddress;
       BusObjColl = new BusObjPageCollection();
-      BusObjColl.Add((object) new BusObjPageItem("AddrNZStreetNameViewer.aspx", "Welririx.Property", "NZAddressStreetName"));
-      return success;
+      BusObjColl.Add(new BusObjPageItem("AddrNZStreetNameViewer.aspx", "Welririx.Property", "NZAddressStreetName"));
+      return result;
     }
 
     protected override Result InitialLoad()
@@ -61,24 +58,24 @@ namespace Welririx.Property
     public override Result InitView(object objKey)
     {
       Result result = Result.Success;
-      int num = 1;
+      int keyValue = 1;
       // The raw key is kept in state because UpdateRule later reads it back as the primary key.
-      this.SaveStateValue("initialKey", objKey);
+      this.SaveStateValue(InitialKey, objKey);
       result = this.InitInfoViewer(objKey, "NZAddressStreetName");
-      INZAddressStreetName compListById = (INZAddressStreetName) this.CompList.GetByID("NZAddressStreetName");
+      INZAddressStreetName streetNameComp = (INZAddressStreetName) this.CompList.GetByID("NZAddressStreetName");
       if (objKey is string)
-        num = int.Parse((string) objKey);
+        keyValue = int.Parse((string) objKey);
       else if (objKey is int)
-        num = (int) objKey;
-      if (result.IsSuccess && compListById != null && num > 1)
+        keyValue = (int) objKey;
+      if (result.IsSuccess && streetNameComp != null && keyValue > 1)
       {
-        compListById.AddressStreetNameKey = num;
-        compListById.ProcessCollectionsRecursively = true;
-        result = compListById.LoadByKey();
+        streetNameComp.AddressStreetNameKey = keyValue;
+        streetNameComp.ProcessCollectionsRecursively = true;
+        result = streetNameComp.LoadByKey();
         if (result.IsSuccess)
           result = this.OpenWindow(this.PagePath + "/AddrNZStreetNameViewer.aspx", 650, 236);
       }
-      else if (result.IsSuccess && compListById != null && num == 1)
+      else if (result.IsSuccess && streetNameComp != null && keyValue == 1)
       {
         result = this.OpenWindow(this.PagePath + "/AddrNZStreetNameViewer.aspx", 650, 236);
         this.InfoEditButtonClicked("EditProcess");
@@ -96,7 +93,7 @@ namespace Welririx.Property
     /// </summary>
     protected override void CleanUpStateSettings()
     {
-      this.ClearStateValue("initialKey");
+      this.ClearStateValue(InitialKey);
       base.CleanUpStateSettings();
     }
 
@@ -107,29 +104,29 @@ namespace Welririx.Property
     public Result UpdateRule()
     {
       Result result = Result.NoDataFound;
-      if (this.CompList.GetByID("NZAddressStreetName") is INZAddressStreetName byId)
+      if (this.CompList.GetByID("NZAddressStreetName") is INZAddressStreetName streetNameComp)
       {
-        result = byId.LoadByID();
+        result = streetNameComp.LoadByID();
         if (result.IsSuccess && !result.IsNoDataFound)
-          result = new Result((object) this, 2L, ResultSeverity.Error, "Update of this Street Name would create a duplicate record.");
+          result = new Result(this, (int) AppletErrorCode.DUPFound, ResultSeverity.Error, "Update of this Street Name would create a duplicate record.");
         else if (result.IsSuccess)
         {
-          int stateValue = this.GetStateValue<int>("initialKey");
+          int stateValue = this.GetStateValue<int>(InitialKey);
           // The key read from state replaces whatever primary key the lookup left, so the update
           // hits the record that was opened.
-          byId.PrimaryKey = (object) stateValue;
-          result = byId.BeginTransaction();
+          streetNameComp.PrimaryKey = stateValue;
+          result = streetNameComp.BeginTransaction();
           if (result.IsSuccess)
           {
-            result = byId.Update();
+            result = streetNameComp.Update();
             if (result.IsSuccess)
             {
-              result = byId.CommitTransaction();
+              result = streetNameComp.CommitTransaction();
               if (result.IsSuccess)
-                this.Page.AddCommand((Command) new CmdUpdateRecordSuccess());
+                this.Page.AddCommand(new CmdUpdateRecordSuccess());
             }
             else
-              result += byId.RollBackTransaction();
+              result += streetNameComp.RollBackTransaction();
           }
         }
       }

@@ -76,8 +76,8 @@ namespace Welririx.Property
             {
                // Any LoadByID result other than NoDataFound, including an error, counts as a
                // duplicate.
-               bool errorFlag = comp.LoadByID().IsNoDataFound;
-               if (errorFlag)
+               bool noDupFound = comp.LoadByID().IsNoDataFound;
+               if (noDupFound)
                {
                   results = comp.Add();
                   if (results.IsSuccess)
